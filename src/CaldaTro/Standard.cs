@@ -17,10 +17,10 @@ namespace CaldaTro {
                 return -(float)Math.Log(-value, 2);
             }
             if (value > 0) {
-                return (float)Math.Log((1 / value), 2);
+                return (float)Math.Log(1 / value, 2);
             }
             if (value < 0) {
-                return -(float)Math.Log((-1 / value), 2);
+                return -(float)Math.Log(-1 / value, 2);
             }
             throw new ArgumentException("Value cannot be zero", nameof(value));
         }

@@ -47,16 +47,16 @@ namespace CaldaTro {
 
         public static float Percentile(List<float> sortedValues, float percentile) {
             int n = sortedValues.Count;
-            float fract = (((n - 1) * percentile) + 1);
-            if (fract == 1.0) {
+            float rank = (n - 1) * percentile + 1;
+            if (rank == 1.0) {
                 return sortedValues[0];
             }
-            if (fract == n) {
+            if (rank == n) {
                 return sortedValues[n - 1];
             }
-            int intPart = (int)fract;
-            float fractPart = fract - intPart;
-            return sortedValues[intPart - 1] + (fractPart) * (sortedValues[intPart] - sortedValues[intPart - 1]);
+            int intPart = (int)rank;
+            float fractPart = rank - intPart;
+            return sortedValues[intPart - 1] + fractPart * (sortedValues[intPart] - sortedValues[intPart - 1]);
         }
     }
 }
